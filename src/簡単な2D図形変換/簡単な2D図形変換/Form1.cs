@@ -249,7 +249,7 @@ namespace 簡単な2D図形変換 {
 			drawLine(lineDT, Color.Blue);
 
 
-			double sita = 3.14159265359 / 180;		//1度のラジアン
+			double sita = Math.PI / 180;		//1度のラジアン
 			double seta = sita * 45;			//45度
 
 			float sinSeta, cosSeta;
